@@ -1,0 +1,7 @@
+namespace WebFrame.Infrastructure
+{
+    public interface IUserModulePurviewService
+    {
+        bool CheckPurview(string moduleName);
+    }
+}
