@@ -1,0 +1,1 @@
+create table ThirdDBQuery (ID integer primary key, ModuleName varchar(50));
