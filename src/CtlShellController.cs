@@ -11,9 +11,9 @@ namespace WebFrame.Shell
         {
             try
             {
-                Database x = DatabaseFactory.CreateDatabase("DataSourceConnectionBMSAccess");
+                Database database = DatabaseFactory.CreateDatabase("DataSourceConnectionBMSAccess");
                 string strSQL = "select ID,ModuleName from ThirdDBQuery;";
-                DataSet tset = x.ExecuteDataSet(CommandType.Text, strSQL);
+                DataSet tset = database.ExecuteDataSet(CommandType.Text, strSQL);
                 ArrayList valuelist = new ArrayList();
                 for (int i = 0; i < tset.Tables[0].Rows.Count; i++)
                 {
