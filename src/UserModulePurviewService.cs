@@ -9,8 +9,7 @@ namespace WebFrame.Shell
 
         public bool CheckPurview(string moduleName)
         {
-            bool flag = false;
-            flag = true;
+            bool flag = true;
             if (!flag)
             {
                 HttpContext.Current.Response.Redirect("~/Login/Default.aspx");
